@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using Brimeto.Ssi.Interfaces.Gnss.RadioConfigurationGnss;
+
+namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.RadioConfigurationGnss
+{
+    /// <summary>
+    /// Radio configuration for TrimMark2 radio.
+    /// </summary>
+    /// <seealso cref="RadioConfigurationBrimeto" />
+    /// <seealso cref="IRadioConfigurationTrimMark2" />
+    public class RadioConfigurationTrimMark2 : RadioConfigurationBrimeto,
+        IRadioConfigurationTrimMark2
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RadioConfigurationTrimMark2"/> class.
+        /// </summary>
+        /// <param name="supportedSpeedRates">The supported speed rates.</param>
+        /// <param name="speed">The speed.</param>
+        /// <param name="supportedOutputPower">The supported output power.</param>
+        /// <param name="outputPower">The output power.</param>
+        public RadioConfigurationTrimMark2(IEnumerable<int> supportedSpeedRates, int speed,
+            IEnumerable<double> supportedOutputPower, double outputPower)
+            : base(supportedSpeedRates, speed, supportedOutputPower, outputPower, RadioProtocolType.TrimMarkII)
+        {
+        }
+    }
+}
