@@ -22,6 +22,14 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
         }
 
         /// <summary>
+        /// Converts an angle in decimal degrees to ddmm.mm format
+        /// </summary>
+        static public double DecimalDegreesToDegreesMinutes(this double angle)
+        {
+            return (angle / RadiansToDegrees).ToDegreesMinutes();
+        }
+
+        /// <summary>
         /// Converts an angle in ddmm.mm format to radians
         /// </summary>
         static public double FromDegreesMinutes(this double angle)

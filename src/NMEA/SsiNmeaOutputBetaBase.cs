@@ -58,7 +58,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.NMEA
 		{
 			// The generic port only narrows the return type; if the non-generic override returns
 			// another settings type, this cast throws InvalidCastException.
-			return (TNmeaOutputSetting)CreateNmeaOutputSettings(nmeaOutputType);
+			return (TNmeaOutputSetting)CreateNmeaOutputSettings((NmeaDevicePort)nmeaOutputType);
 		}
 
 		/// <inheritdoc />

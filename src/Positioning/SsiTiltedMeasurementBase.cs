@@ -217,7 +217,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
                 SensorBase sensor = cm as SensorBase;
                 // Coordinates are transformed in place before any subscriber runs, so handlers
                 // only ever see transformed observations.
-                CoordinateTransformation.TransformCoordinates(sensor, e.GetObservations());
+                CoordinateTransformation.TransformCoordinates(sensor, (ObservationContainer)e.GetObservations());
 
                 EventHandler<PositioningObservationEventArgs> handler = m_newPositioningObservations;
                 if (handler == null)

@@ -1,11 +1,7 @@
 namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 {
 	using Brimeto.Ssi.Interfaces.Gnss.Rtk;
-	using Brimeto.Ssi.Interfaces.Core;
-	using Brimeto.Ssi.Interfaces.Gnss.GnssCore;
 	using Brimeto.Ssi.Interfaces.Gnss.Positioning;
-	using Brimeto.Ssi.Interfaces.Gnss.FieldOperations;
-	using Brimeto.Ssi.Interfaces.Gnss.Tilt;
 	using Brimeto.Ssi.Interfaces.Gnss.DataLog;
 	using System.Collections.Generic;
 	using Brimeto.Ssi.DriverCommon.Core;

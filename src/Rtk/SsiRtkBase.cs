@@ -367,7 +367,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
             (SurveySettings.CorrectionDataSource as CorrectionDataSourceAdvancedTCP)
                 ?.OnConnectionStatusChanged(new NtripConnectionStatusChangedEventArgs(status));
 
-            (SurveySettings.CorrectionDataSource as CorrectionDataSourceRtxViaIpSettings)
+            (SurveySettings.CorrectionDataSource as CorrectionDataSourceBrimetoHubSettings)
                 ?.OnConnectionStatusChanged(new NtripConnectionStatusChangedEventArgs(status));
         }
 
@@ -393,7 +393,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
             if (SurveySettings == null || SurveySettings.CorrectionDataSource == null) return;
 
             (SurveySettings.CorrectionDataSource as CorrectionDataSourceGSMBaseSettings)
-                ?.OnConnectionStatusChanged(new DialInStatusChangedEventArgs(status));
+                ?.OnDialInStatusChanged(new DialInStatusChangedEventArgs(status));
         }
 
         /// <summary>
