@@ -101,7 +101,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
             bool useGeoid = !string.IsNullOrEmpty(GeoidGridFileFullPath)
                 && _transformationFactory.InitializeGeoidTransformer(GeoidGridFileFullPath);
 
-            TransformationResult result = _transformationFactory.Transform(SourceFrame.ReferenceFrameId,
+            TransformationResult result = _transformationFactory.Transform(parameters.Source.ReferenceISOId,
                 parameters.Source.ReferenceEpoch, latitude, longitude, source.Height, gpsTime);
             if (!result.success)
             {
