@@ -9,14 +9,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
 {
     public class DataLogSurveyTests
     {
-        private class Session : StaticSingleSurveyLogSessionBase
-        {
-            public override LogSettings CurrentLogSettings { get; protected set; }
-            public override IReceiverFileInfo LogFileInfo { get; set; }
-            public override T CreateSessionLogParameter<T>(LogParameterType<T> logParameterType) => throw new NotImplementedException();
-            public override IEnumerable<LogParameterType> ListSupportedSessionLogParameterTypes() => throw new NotImplementedException();
-        }
-
         private class Survey : SsiDataLogSurveyBase
         {
             public readonly List<object> Calls = new List<object>();
@@ -46,7 +38,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
         [Fact]
         public void StartAndEndSurvey_RunTheDriver_AndIsSupportedFollowsItsLists()
         {
-            var survey = new Survey { Session = new Session() };
+            var survey = new Survey { Session = new SurveyLogSessionTests.StaticSession() };
             var settings = new LogSettings();
 
             Assert.Same(survey.Session, survey.EndStartSurvey(survey.BeginStartSurvey(settings, null, null)));

@@ -9,7 +9,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
 {
     public class SurveyLogSessionTests
     {
-        private class StaticSession : StaticSingleSurveyLogSessionBase
+        internal class StaticSession : StaticSingleSurveyLogSessionBase
         {
             public override LogSettings CurrentLogSettings { get; protected set; }
             public override IReceiverFileInfo LogFileInfo { get; set; }
