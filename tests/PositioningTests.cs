@@ -21,10 +21,19 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
             ObservationContainer received = null;
             positioning.NewPositioningObservations += (s, e) => received = (ObservationContainer)e.GetObservations();
 
-            positioning.EndStartPositioning(positioning.BeginStartPositioning(settings, null, null));
+            var started = new System.Threading.ManualResetEventSlim();
+            object startState = null;
+            positioning.BeginStartPositioning(settings, ar =>
+            {
+                positioning.EndStartPositioning(ar);
+                startState = ar.AsyncState;
+                started.Set();
+            }, "state");
+            Assert.True(started.Wait(5000));
             positioning.Raise(Rig.Update(47, 8, 500));
             positioning.EndStopPositioning(positioning.BeginStopPositioning(null, null));
 
+            Assert.Equal("state", startState);
             Assert.Same(settings, positioning.StartedWith);
             Assert.True(positioning.Stopped);
             var coordinates = received.GetObservation(ObservationType.Coordinate).Coordinates;
