@@ -15,9 +15,6 @@ namespace Brimeto.Ssi.Interfaces.Gnss.NMEAOutput
 
         /// <summary>The serial port.</summary>
         public static readonly NmeaDevicePort<INmeaSerialOutputSettings> Serial = new NmeaDevicePort<INmeaSerialOutputSettings>();
-
-        /// <summary>The Bluetooth port.</summary>
-        public static readonly NmeaDevicePort<INmeaBluetoothOutputSettings> Bluetooth = new NmeaDevicePort<INmeaBluetoothOutputSettings>();
     }
 
     /// <summary>
