@@ -13,7 +13,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
 {
     public class SurveyMonitorTests
     {
-        const string Challenge = "HTTP/1.1 401 Unauthorized\r\nWWW-Authenticate: Digest realm=\"caster\", nonce=\"4f2a9c\"\r\n\r\n";
+        const string Nonce = "4f2a9c0d1e8b7a6354f2a9c0d1e8b7a6";
+        const string Challenge = "HTTP/1.1 401 Unauthorized\r\nWWW-Authenticate: Digest realm=\"caster\", nonce=\"" + Nonce + "\", qop=\"auth\"\r\n\r\n";
 
         /// <summary>An NTRIP caster answering in memory: each pushed request gets the next reply, if any.</summary>
         class Caster : ITCPCommunicator
@@ -70,7 +71,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
             var auth = Regex.Match(request, "Authorization: Digest (.*)\r\n").Groups[1].Value;
             var f = Regex.Matches(auth, "(\\w+)=\"?([^\",]*)\"?").ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
             Assert.Equal("surveyor", f["username"]);
-            Assert.Equal("4f2a9c", f["nonce"]);
+            Assert.Equal(Nonce, f["nonce"]);
             var ha1 = Md5(f["username"] + ":" + f["realm"] + ":secret");
             var ha2 = Md5("GET:" + f["uri"]);
             Assert.Equal(Md5(string.Join(":", ha1, f["nonce"], f["nc"], f["cnonce"], f["qop"], ha2)), f["response"]);

@@ -355,14 +355,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
                 }
                 else if (code == 401) {
                     state = HttpHeaderState.Unauthorized;
-                    // The greedy ".+" runs to the last quote on the same line, because "." does
-                    // not match a newline. The captured nonce is then cut to at most 31
-                    // characters.
-                    var nonceMatch = Regex.Match(s, "nonce=\"(?<nonce>.+)\"");
+                    // The nonce runs up to its own closing quote and is kept whole.
+                    var nonceMatch = Regex.Match(s, "nonce=\"(?<nonce>[^\"]*)\"");
                     if (nonceMatch.Success) {
                         this.nonce = nonceMatch.Groups["nonce"].Value;
-                        if (this.nonce.Length > 31)
-                            this.nonce = this.nonce.Substring(0, 31);
                     }
                 }
                 else if (code == 404) {
