@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Brimeto.Ssi.Interfaces.Gnss.Positioning
 {
@@ -427,15 +426,6 @@ namespace Brimeto.Ssi.Interfaces.Gnss.Positioning
     /// </summary>
     public enum MotionState
     {
-        /// <summary>
-        /// The receiver stands still.
-        /// </summary>
-        Static,
-
-        /// <summary>
-        /// The receiver moves.
-        /// </summary>
-        Dynamic
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ namespace Brimeto.Ssi.Interfaces.Gnss
         /// </summary>
         /// <param name="latitude">Latitude in decimal degrees, north positive.</param>
         /// <param name="longitude">Longitude in decimal degrees, east positive.</param>
-        /// <param name="height">Height in metres.</param>
+        /// <param name="height">Height in meters.</param>
         public Coordinates(double latitude, double longitude, double height)
         {
             Latitude = latitude;
@@ -83,7 +83,7 @@ namespace Brimeto.Ssi.Interfaces.Gnss
         public double Longitude { get; }
 
         /// <summary>
-        /// Height in metres.
+        /// Height in meters.
         /// </summary>
         public double Height { get; }
     }
