@@ -60,11 +60,11 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
             string.Concat(MD5.HashData(Encoding.ASCII.GetBytes(s)).Select(b => b.ToString("x2")));
 
         [Fact]
-        public void ChallengeThenOkGivesTryRtkWithDigestAndGga()
+        public void ChallengeThenOkGivesTryRtxViaIPWithDigestAndGga()
         {
             var caster = new Caster(true, Challenge, "HTTP/1.1 200 OK\r\n\r\n");
 
-            Assert.Equal(SurveyMonitorResult.TryRtk, Check(caster));
+            Assert.Equal(SurveyMonitorResult.TryRtxViaIP, Check(caster));
 
             Assert.Equal(2, caster.Requests.Count);
             var request = caster.Requests[1];
@@ -84,10 +84,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
         }
 
         [Fact]
-        public void RefusedSecondRequestGivesTryRtxViaIP()
+        public void RefusedSecondRequestGivesTryRtk()
         {
-            Assert.Equal(SurveyMonitorResult.TryRtxViaIP, Check(new Caster(true, Challenge, Challenge)));
-            Assert.Equal(SurveyMonitorResult.TryRtxViaIP, Check(new Caster(true, Challenge, "HTTP/1.1 503 Service Unavailable\r\n\r\n")));
+            Assert.Equal(SurveyMonitorResult.TryRtk, Check(new Caster(true, Challenge, Challenge)));
+            Assert.Equal(SurveyMonitorResult.TryRtk, Check(new Caster(true, Challenge, "HTTP/1.1 503 Service Unavailable\r\n\r\n")));
         }
 
         [Fact]

@@ -111,15 +111,15 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
         /// <returns>TryRtxViaIP, TryRtxViaSatellite or TryRtk</returns>
         public SurveyMonitorResult CheckEnvironment(string user, string pwd) {
             // CheckEnvironment maps the outcomes this way: no connection or no reply within the
-            // timeouts gives TryRtxViaSatellite; Refused gives TryRtxViaIP; Responded gives
-            // TryRtk.
+            // timeouts gives TryRtxViaSatellite; Refused gives TryRtk; Responded gives
+            // TryRtxViaIP.
             this.ResetState();
             var result = this.Connect(user, pwd, "AutoConnect");
             if (result == ConnectResult.Failed)
                 return SurveyMonitorResult.TryRtxViaSatellite;
             if (result == ConnectResult.Responded)
-                return SurveyMonitorResult.TryRtk;
-            return SurveyMonitorResult.TryRtxViaIP;
+                return SurveyMonitorResult.TryRtxViaIP;
+            return SurveyMonitorResult.TryRtk;
         }
 
         /// <summary>
