@@ -4,6 +4,8 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
 using Brimeto.Ssi.Connection;
 using Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk;
 using Xunit;
@@ -30,6 +32,9 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
 
             public List<string> Requests { get; } = new List<string>();
 
+            /// <summary>Milliseconds before each reply arrives, on another thread; 0 answers at once.</summary>
+            public int Delay { get; set; }
+
             public event EventHandler<ConnectionStateChangedEventArgs> ConnectionStateChanged;
             public event EventHandler<MessageReceivedArgs> MessageReceived;
 
@@ -41,7 +46,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
                 if (replies.Count > 0)
                 {
                     var bytes = Encoding.ASCII.GetBytes(replies.Dequeue());
-                    MessageReceived?.Invoke(this, new MessageReceivedArgs(bytes, bytes.Length));
+                    if (Delay == 0)
+                        MessageReceived?.Invoke(this, new MessageReceivedArgs(bytes, bytes.Length));
+                    else
+                        Task.Delay(Delay).ContinueWith(_ => MessageReceived?.Invoke(this, new MessageReceivedArgs(bytes, bytes.Length)));
                 }
             }
 
@@ -100,6 +108,21 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
             var silent = new Caster(true);
             Assert.Equal(SurveyMonitorResult.TryRtxViaSatellite, Check(silent));
             Assert.Single(silent.Requests);
+        }
+
+        [Fact]
+        public void LateReplyToAnEarlierCheckDoesNotReleaseTheNextCheck()
+        {
+            var caster = new Caster(true, Challenge, Challenge, "HTTP/1.1 200 OK\r\n\r\n") { Delay = 5500 };
+            using (var monitor = new SurveyMonitor(new TestSensor(), (host, port) => caster) { Latitude = 47.5, Longitude = 8.25 })
+            {
+                Assert.Equal(SurveyMonitorResult.TryRtxViaSatellite, monitor.CheckEnvironment("surveyor", "secret"));
+                Thread.Sleep(1000);
+                caster.Delay = 100;
+
+                Assert.Equal(SurveyMonitorResult.TryRtxViaIP, monitor.CheckEnvironment("surveyor", "secret"));
+                Assert.Contains("nonce=\"" + Nonce + "\"", caster.Requests[2]);
+            }
         }
 
         [Fact]

@@ -144,9 +144,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
         void ResetState() {
             this.headerState = HttpHeaderState.Incomplete;
             this.nonce = null;
+            this.responseReceived.Reset();
 
-            // The nonce and header state are reset before each check. Buffer contents are zeroed
-            // in place.
+            // The nonce, header state and reply signal are reset before each check, so a late
+            // reply to an earlier check releases no wait. Buffer contents are zeroed in place.
             for (var v = 0; v < this.buffer.Length; v++) {
                 this.buffer[v] = 0;
             }
