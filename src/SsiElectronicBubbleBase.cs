@@ -121,12 +121,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
 
             ElectronicBubbleState = bubbleState;
 
-            // Unlike OnStreamingStateChanged, this reads the event field twice. A subscriber
-            // removed from another thread between the test and the call can leave it null when it
-            // is invoked.
-            if (ElectronicBubbleStateChanged != null)
+            // As in OnStreamingStateChanged, the event field is copied to a local, so a subscriber
+            // removed from another thread between the test and the call cannot leave it null.
+            var handler = ElectronicBubbleStateChanged;
+            if (handler != null)
             {
-                ElectronicBubbleStateChanged(this, new ElectronicBubbleStateChangedEventArgs(bubbleState));
+                handler(this, new ElectronicBubbleStateChangedEventArgs(bubbleState));
             }
         }
 
@@ -137,11 +137,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
         /// <param name="tiltValues"></param>
         protected void OnTiltValuesChanged(TiltValues tiltValues)
         {
-            // The event is read twice here as well, so the same race with unsubscription applies.
-            // Every call raises the event, even when the tilt values match the previous ones.
-            if (TiltValuesChanged != null)
+            // The event is copied to a local here as well, so the same race with unsubscription
+            // cannot arise. Every call raises the event, even when the tilt values match the
+            // previous ones.
+            var handler = TiltValuesChanged;
+            if (handler != null)
             {
-                TiltValuesChanged(this, new TiltValuesChangedEventArgs(tiltValues));
+                handler(this, new TiltValuesChangedEventArgs(tiltValues));
             }
         }
         #endregion Protected helper methods

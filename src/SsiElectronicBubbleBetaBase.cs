@@ -222,11 +222,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
          {
             this.ElectronicBubbleState = bubbleState;
 
-            // The field is read twice here without a local copy, so a handler removed on another
-            // thread between the check and the call can leave it null.
-            if (this._electronicBubbleStateChanged != null)
+            // The field is copied to a local, so a handler removed on another thread between the
+            // check and the call cannot leave it null.
+            var handler = this._electronicBubbleStateChanged;
+            if (handler != null)
             {
-               this._electronicBubbleStateChanged(this, new ElectronicBubbleStateChangedEventArgs(bubbleState));
+               handler(this, new ElectronicBubbleStateChangedEventArgs(bubbleState));
             }
          }
       }
@@ -242,10 +243,11 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
       protected void OnTiltValuesChanged(TiltValues tiltValues)
       {
          // Raised for every reading passed in, with no comparison against the previous values; the
-         // field is read twice, as in OnElectronicBubbleStateChanged.
-         if (this._tiltValuesChanged != null)
+         // field is copied to a local, as in OnElectronicBubbleStateChanged.
+         var handler = this._tiltValuesChanged;
+         if (handler != null)
          {
-            this._tiltValuesChanged(this, new TiltValuesChangedEventArgs(tiltValues));
+            handler(this, new TiltValuesChangedEventArgs(tiltValues));
          }
       }
 

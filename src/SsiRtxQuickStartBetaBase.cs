@@ -132,12 +132,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
         protected virtual void OnRtxInitializationStateChanged(RtxInitializationState state)
         {
             CurrentState = state;
-            // Reads the field twice. A handler removed on another thread between the check and the
-            // call could leave it null, so copying it to a local first would close that gap.
-            if (_rtxInitializationStateChangedEvent != null)
+            // Copied to a local, so a handler removed on another thread between the check and the
+            // call cannot leave it null.
+            var handler = _rtxInitializationStateChangedEvent;
+            if (handler != null)
             {
-                _rtxInitializationStateChangedEvent(this,
-                                                    new RtxInitializationStateChangedEventArgs(state));
+                handler(this,
+                        new RtxInitializationStateChangedEventArgs(state));
             }
         }
     }

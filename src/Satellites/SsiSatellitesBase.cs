@@ -285,11 +285,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Satellites
         /// <param name="container"></param>
         protected void OnSatellitesUpdate(ISatelliteContainer container)
         {
-            // The field is read twice here, so an unsubscribe between the check and the call can
-            // make the second read null. Handlers run synchronously on the caller's thread.
-            if (_satellitesUpdate != null)
+            // Copied to a local so an unsubscribe between the check and the call cannot leave a
+            // null delegate to invoke. Handlers run synchronously on the caller's thread.
+            EventHandler<SatelliteUpdateEventArgs> handler = _satellitesUpdate;
+            if (handler != null)
             {
-                _satellitesUpdate(this, new SatelliteUpdateEventArgs(container));
+                handler(this, new SatelliteUpdateEventArgs(container));
             }
         }
 
