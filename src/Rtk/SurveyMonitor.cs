@@ -87,10 +87,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
         /// </summary>
         /// <param name="disposing">True to dispose</param>
         protected virtual void Dispose(bool disposing) {
-            if (disposing) {
+            if (disposing && this.communicator != null) {
                 // Unsubscribing stops the communicator from calling back into a disposed monitor.
                 // The finalizer path skips this, because the communicator may already be
-                // finalised.
+                // finalised. A second Dispose finds the communicator already released.
                 this.communicator.MessageReceived -= this.OnMessageReceived;
                 this.communicator.ConnectionStateChanged -= this.OnConnectionStateChanged;
                 this.communicator = null;
@@ -177,8 +177,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
             // This waits up to 5000 ms for the first complete header. Any header state releases
             // the wait, not only 401. If no 401 nonce was seen, the nonce here is still null from
             // ResetState.
-            if (!this.responseReceived.WaitOne(5000))
+            if (!this.responseReceived.WaitOne(5000)) {
+                this.communicator.Disconnect();
                 return ConnectResult.Failed;
+            }
 
             // The second request goes out only after a fresh Connect(), in case the caster closed
             // the socket after the first reply.
@@ -375,11 +377,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
                 var contentLength = int.Parse(lengthMatch.Groups["number"].Value);
                 // The header is reported as incomplete until all Content-Length body bytes have
                 // arrived. headerLength goes back to 0, so the buffer is kept and the whole header
-                // is parsed again on the next chunk.
+                // is parsed again on the next chunk. Once the body is whole it counts in
+                // headerLength, so it is removed with the header.
                 if (idxNextLine + contentLength > data.Length) {
                     headerLength = 0;
                     return HttpHeaderState.Incomplete;
                 }
+                headerLength = idxNextLine + contentLength;
             }
             return state;
         }
