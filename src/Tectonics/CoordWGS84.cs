@@ -13,12 +13,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tectonics
         /// </summary>
         public CoordWGS84()
         {
-            // A new instance holds double.MaxValue in every field, not zero. The null checks below
-            // test for zero, so AllNull, AnyNull, NullHorizontal and NullVertical all return false
+            // A new instance holds zero, the null marker that SetNull leaves and the null checks
+            // below test for, so AllNull, AnyNull, NullHorizontal and NullVertical all return true
             // for an instance made with this constructor.
-            Lat = double.MaxValue;
-            Long = double.MaxValue;
-            Height = double.MaxValue;
+            Lat = 0d;
+            Long = 0d;
+            Height = 0d;
         }
 
         /// <summary>
@@ -110,8 +110,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tectonics
         /// </summary>
         public virtual void SetNull()
         {
-            // Uses zero as the null marker, which is what the checks above test for, rather than
-            // the MaxValue set by the empty constructor.
+            // Uses zero as the null marker, which is what the checks above test for, as the empty
+            // constructor does.
             Lat = 0d;
             Long = 0d;
             Height = 0d;
