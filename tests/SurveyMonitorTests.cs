@@ -114,7 +114,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Tests
         public void LateReplyToAnEarlierCheckDoesNotReleaseTheNextCheck()
         {
             var caster = new Caster(true, Challenge, Challenge, "HTTP/1.1 200 OK\r\n\r\n") { Delay = 5500 };
-            using (var monitor = new SurveyMonitor(new TestSensor(), (host, port) => caster) { Latitude = 47.5, Longitude = 8.25 })
+            using (var monitor = new SurveyMonitor(new TestSensor(), (host, port) => caster))
             {
                 Assert.Equal(SurveyMonitorResult.TryRtxViaSatellite, monitor.CheckEnvironment("surveyor", "secret"));
                 Thread.Sleep(1000);
