@@ -72,7 +72,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
     {
       // Runs the abstract StartSurvey through AsyncHelper, so an override of StartSurvey also
       // changes the asynchronous path; the result must be collected with EndStartSurvey.
-      return AsyncHelper.BeginMethod<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogSettings, Brimeto.Ssi.Interfaces.Gnss.DataLog.ISurveyLogSession>((System.Func<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogSettings, Brimeto.Ssi.Interfaces.Gnss.DataLog.ISurveyLogSession>) this.StartSurvey,logSettings,callback,state);
+      return AsyncHelper.BeginMethod<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogSettings, Brimeto.Ssi.Interfaces.Gnss.DataLog.ISurveyLogSession>(this.StartSurvey,logSettings,callback,state);
     }
     /// <summary>
     /// Start a survey operating asynchronously based on the provided log settings.
@@ -105,7 +105,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
     public virtual System.IAsyncResult BeginEndSurvey(System.AsyncCallback callback, object state)
     {
       // Wraps the abstract EndSurvey in the same way; finish it with EndEndSurvey.
-      return AsyncHelper.BeginMethod((System.Action) this.EndSurvey,callback,state);
+      return AsyncHelper.BeginMethod(this.EndSurvey,callback,state);
     }
     /// <summary>
     /// Begin the end of the Survey asynchronously
@@ -167,41 +167,41 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
       // Matches on the runtime type of the parameter-type object, not on instance equality, so any
       // instance of the same type as a known entry is treated as that entry. The entries are tried
       // in order and the first match wins.
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogFile).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogFile.GetType())
       {
         // The double cast through object is needed because the compiler cannot tie a concrete
         // class to the generic TLogParameter; a mismatch would throw InvalidCastException here.
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogFileParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogAntennaHeight).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogAntennaHeight.GetType())
       {
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogAntennaHeightParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogDuration).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogDuration.GetType())
       {
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogDurationParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogPointCode).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogPointCode.GetType())
       {
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogPointCodeParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogPointName).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogPointName.GetType())
       {
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogPointNameParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogInterval).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogInterval.GetType())
       {
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogIntervalParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogStartTime).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogStartTime.GetType())
       {
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogStartTimeParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogFastStaticTime).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogFastStaticTime.GetType())
       {
         return (TLogParameter) (System.Object)new Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog.LogFastStaticTimeParameter();
       }
-      if (((System.Object) logParameterType).GetType() == ((System.Object) Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogDiagnostic).GetType())
+      if (logParameterType.GetType() == Brimeto.Ssi.Interfaces.Gnss.DataLog.LogParameterType.LogDiagnostic.GetType())
       {
         // The diagnostic parameter is built with both flags false and the value 60, because unlike
         // the others it has constructor arguments.

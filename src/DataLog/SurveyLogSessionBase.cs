@@ -12,7 +12,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
     /// <summary>
     /// Backing delegate for the event; it is changed only by the lock-free add and remove below.
     /// </summary>
-    private System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> LogInfoUpdateAlias;
+    private System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdateHandler;
 
     /// <summary>
     /// Gets and sets the current survey log configuration.
@@ -33,15 +33,15 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
         // Compare-and-swap loop: build the combined delegate from a snapshot and store it only if
         // no other thread changed the field in between, otherwise try again with the newer value.
         // This way concurrent subscriptions are not lost.
-        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler1 = this.LogInfoUpdateAlias;
+        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler1 = this.logInfoUpdateHandler;
         System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler2;
         do
         {
           eventHandler2 = eventHandler1;
           // Delegate.Combine returns a new delegate and leaves the snapshot unchanged, so a retry
           // starts from the current value without side effects.
-          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Combine((System.Delegate) eventHandler2,(System.Delegate) value);
-          eventHandler1 = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.LogInfoUpdateAlias,logInfoUpdate,eventHandler2);
+          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Combine(eventHandler2,value);
+          eventHandler1 = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.logInfoUpdateHandler,logInfoUpdate,eventHandler2);
         }
         while ((object) eventHandler1 != (object) eventHandler2);
       }
@@ -49,13 +49,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
       {
         // The same retry loop for removal; removing a handler that is not subscribed leaves the
         // list unchanged.
-        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler1 = this.LogInfoUpdateAlias;
+        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler1 = this.logInfoUpdateHandler;
         System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler2;
         do
         {
           eventHandler2 = eventHandler1;
-          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Remove((System.Delegate) eventHandler2,(System.Delegate) value);
-          eventHandler1 = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.LogInfoUpdateAlias,logInfoUpdate,eventHandler2);
+          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Remove(eventHandler2,value);
+          eventHandler1 = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.logInfoUpdateHandler,logInfoUpdate,eventHandler2);
         }
         while ((object) eventHandler1 != (object) eventHandler2);
       }
@@ -105,21 +105,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
     {
       // Reads the field into a local once, so an unsubscribe on another thread between the null
       // check and the call cannot cause a null invocation.
-      System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = this.LogInfoUpdateAlias;
-      int num;
-      if (logInfoUpdate != null)
-      {
-        num = 0;
-      }
-      else
-      {
-        num = 1;
-      }
+      System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = this.logInfoUpdateHandler;
       // Raises the event only when at least one handler is subscribed; handlers run on the calling
       // thread, and an exception in a handler reaches the caller.
-      if (num == 0)
+      if (logInfoUpdate != null)
       {
-        logInfoUpdate((object) this,new Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs((Brimeto.Ssi.Interfaces.Gnss.DataLog.ILogInfoContainer) logInfoContainer));
+        logInfoUpdate(this,new Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs(logInfoContainer));
       }
     }
   }

@@ -27,10 +27,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Files
       // The epoch is built with DateTimeKind.Unspecified, so Created carries no UTC or local
       // marking; for example 86400 gives 1970-01-02 00:00. Negative values reach before 1970, and
       // values past DateTime.MaxValue make AddSeconds throw ArgumentOutOfRangeException.
-      var dateTime = new DateTime(1970, 1, 1, 0, 0, 0);
+      var unixEpoch = new DateTime(1970, 1, 1, 0, 0, 0);
       // AddSeconds takes a double, so very large long values can lose precision before the range
       // check.
-      Created = dateTime.AddSeconds(created);
+      Created = unixEpoch.AddSeconds(created);
       Size = size;
     }
 
