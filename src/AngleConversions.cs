@@ -13,7 +13,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
         /// </summary>
         static public double ToDegreesMinutes(this double angle)
         {
-            angle *= 57.29577951308232;
+            angle *= RadiansToDegrees;
             int d = (int)(angle) * 100;
             // Minutes keep the sign of the angle, since the int cast truncates toward zero; 1.5
             // degrees gives 100 + 30 = 130.
@@ -36,7 +36,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
         {
             int d = (int)(angle / 100);
             double m = angle - (d * 100);
-            return ((d + (m / 60)) / 57.29577951308232);
+            return ((d + (m / 60)) / RadiansToDegrees);
         }
     }
 }

@@ -401,9 +401,9 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
 			}
 		}
 
-		public RtkStatusObservation(RTKErrorStatus rtkErrorRTKErrorStatus)
+		public RtkStatusObservation(RTKErrorStatus rtkErrorStatus)
 		{
-			this.RTKErrorStatus = rtkErrorRTKErrorStatus;
+			this.RTKErrorStatus = rtkErrorStatus;
 		}
 	}
 

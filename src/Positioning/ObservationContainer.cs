@@ -51,7 +51,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
 		{
 			// Returns the first match in insertion order. If none is found, it gives null for
 			// reference types, and the cast fails when the record is not a TObservation.
-			return (TObservation)(object)_observations.Find((Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation a) => a.ObservationType == observationType);
+			return (TObservation)_observations.Find((Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation a) => a.ObservationType == observationType);
 		}
 
 		/// <inheritdoc />
@@ -64,22 +64,17 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
 		/// <inheritdoc/>
 		public void Merge(IEnumerable<Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation> newObservations)
 		{
-			using (IEnumerator<Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation> enumerator = newObservations.GetEnumerator())
+			foreach (Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation observation in newObservations)
 			{
-				Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation existing = null;
-				while (enumerator.MoveNext())
+				// Only the first record of a type is removed, so duplicates added earlier
+				// through Add stay. The new record is appended at the end instead of taking
+				// the old one's position.
+				Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation existing = _observations.FirstOrDefault((Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation a) => a.ObservationType == observation.ObservationType);
+				if (existing != null)
 				{
-					Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation observation = enumerator.Current;
-					// Only the first record of a type is removed, so duplicates added earlier
-					// through Add stay. The new record is appended at the end instead of taking
-					// the old one's position.
-					existing = _observations.FirstOrDefault((Brimeto.Ssi.Interfaces.Gnss.Positioning.IObservation a) => a.ObservationType == observation.ObservationType);
-					if (existing != null)
-					{
-						_observations.Remove(existing);
-					}
-					_observations.Add(observation);
+					_observations.Remove(existing);
 				}
+				_observations.Add(observation);
 			}
 		}
 	}

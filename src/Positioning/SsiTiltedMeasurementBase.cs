@@ -16,7 +16,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
         /// <summary>
         /// Kept so observations can be transformed and errors logged against the owning sensor.
         /// </summary>
-        private readonly ISensor cm;
+        private readonly ISensor _sensor;
         /// <summary>
         /// This StreamingState indicates the current streaming state.
         /// </summary>
@@ -29,7 +29,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
         /// <param name="sensor">The sensor object for the sensor which is sued for position calculation.</param>
         protected SsiTiltedMeasurementBase(ISensor sensor)
         {
-            cm = sensor;
+            _sensor = sensor;
 
             // A new instance starts Stopped and raises no StreamingStateChanged for this initial
             // value, because the field is set directly rather than through the property.
@@ -214,7 +214,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
             {
                 // A sensor that is not a SensorBase passes null here, and the transformation still
                 // runs with it.
-                SensorBase sensor = cm as SensorBase;
+                SensorBase sensor = _sensor as SensorBase;
                 // Coordinates are transformed in place before any subscriber runs, so handlers
                 // only ever see transformed observations.
                 CoordinateTransformation.TransformCoordinates(sensor, (ObservationContainer)e.GetObservations());
@@ -229,7 +229,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
             }
             catch (Exception ex)
             {
-                SensorBase sensor = cm as SensorBase;
+                SensorBase sensor = _sensor as SensorBase;
                 // Errors are logged only when the sensor is a SensorBase; otherwise they are
                 // dropped silently.
                 if (sensor != null)
