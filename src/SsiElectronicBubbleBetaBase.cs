@@ -101,11 +101,11 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
       {
          // The delegate is copied to a local first so a handler removed on another thread between
          // the null check and the call cannot cause a NullReferenceException.
-         EventHandler<StreamingStateChangedEventArgs> eh = _streamingStateChanged;
+         EventHandler<StreamingStateChangedEventArgs> handler = _streamingStateChanged;
    
-         if (eh != null)
+         if (handler != null)
          {
-            eh(this, new StreamingStateChangedEventArgs(streamingState));
+            handler(this, new StreamingStateChangedEventArgs(streamingState));
          }
       }
 
@@ -264,8 +264,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
           // The Begin methods wrap the abstract synchronous methods, so a derived class only
           // implements the synchronous form; any exception it throws is expected to surface from
           // the matching End call.
-          Func<TiltValues> method = this.GetTiltValues;
-          return AsyncHelper.BeginMethod(method, asyncCallback, state);
+          return AsyncHelper.BeginMethod(this.GetTiltValues, asyncCallback, state);
       }
 
       /// <summary>
@@ -299,8 +298,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
       /// <returns>An IAsyncResult that represents the asynchronous start streaming tilt values operation, which could still be pending.</returns>
       public virtual IAsyncResult BeginStartStreamingTiltValues(AsyncCallback asyncCallback, object state)
       {
-          Action method = this.StartStreamingTiltValues;
-          return AsyncHelper.BeginMethod(method, asyncCallback, state);
+          return AsyncHelper.BeginMethod(this.StartStreamingTiltValues, asyncCallback, state);
       }
 
       /// <summary>
@@ -322,10 +320,9 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
       /// <returns>An IAsyncResult that represents the asynchronous start streaming tilt values complete operation, which could still be pending.</returns>
       public virtual IAsyncResult BeginStartStreamingTiltValues(TiltRate tiltRate, AsyncCallback asyncCallback, object state)
       {
-          Action<TiltRate> method = this.StartStreamingTiltValues;
           // The rate is passed through BeginMethod as the argument of the Action<TiltRate>, so the
           // overload taking a rate is the one that runs.
-          return AsyncHelper.BeginMethod(method, tiltRate, asyncCallback, state);
+          return AsyncHelper.BeginMethod(this.StartStreamingTiltValues, tiltRate, asyncCallback, state);
       }
 
       /// <summary>
@@ -358,8 +355,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
       /// <returns>An IAsyncResult that represents the asynchronous stop streaming tilt values operation, which could still be pending.</returns>
       public virtual IAsyncResult BeginStopStreamingTiltValues(AsyncCallback asyncCallback, object state)
       {
-          Action method = this.StopStreamingTiltValues;
-          return AsyncHelper.BeginMethod(method, asyncCallback, state);
+          return AsyncHelper.BeginMethod(this.StopStreamingTiltValues, asyncCallback, state);
       }
 
       /// <summary>
@@ -390,8 +386,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
       ///     An IAsyncResult that represents the asynchronous get calibration age information operation, which could still be pending.</returns>
       public virtual IAsyncResult BeginGetCalibrationAgeInformation(AsyncCallback asyncCallback, object state)
       {
-          Func<CalibrationAgeInformation> method = this.GetCalibrationAgeInformation;
-          return AsyncHelper.BeginMethod(method, asyncCallback, state);
+          return AsyncHelper.BeginMethod(this.GetCalibrationAgeInformation, asyncCallback, state);
       }
 
       /// <summary>
@@ -422,10 +417,9 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
       /// <returns>An IAsyncResult that represents the asynchronous set calibration age limit operation, which could still be pending.</returns>
       public virtual IAsyncResult BeginSetCalibrationAgeLimit(int calibrationAgeLimit, AsyncCallback callback, object state)
       {
-          Action<int> method = this.SetCalibrationAgeLimit;
           // The limit is passed unchanged; any range check belongs to SetCalibrationAgeLimit in
           // the derived class.
-          return AsyncHelper.BeginMethod<int>(method, calibrationAgeLimit, callback, state);
+          return AsyncHelper.BeginMethod(this.SetCalibrationAgeLimit, calibrationAgeLimit, callback, state);
       }
 
       /// <summary>

@@ -10,11 +10,11 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss
         internal const string ProductName = "Brimeto Precision SDK";
         internal const string LegalCopyright = "Copyright (c) 2024, Brimeto Inc.";
         
-        internal const string HandWrittenInformationalVersion = "2025.1.28484.68";
+        internal const string InformationalVersion = "2025.1.28484.68";
         /// <summary>
         /// Kept the same as the informational version so both version fields always report one
         /// value.
         /// </summary>
-        internal const string FileVersion = HandWrittenInformationalVersion;
+        internal const string FileVersion = InformationalVersion;
     }
 }
