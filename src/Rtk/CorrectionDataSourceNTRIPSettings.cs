@@ -19,10 +19,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// Holds the combined delegate list for MountPointRequested. It is only replaced as a whole
 		/// by the lock-free loops in the event accessors, so readers always see a complete list.
 		/// </summary>
-		private EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPointRequestedEventHandler;
-		private System.String DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_User;
-		private System.String DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_Password;
-		private System.String DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPoint;
+		private EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> _mountPointRequested;
+		private System.String _user;
+		private System.String _password;
+		private System.String _mountPoint;
 		
 		/// <summary>
 		/// Constructor for CorrectionDataSourceNTRIPSettings objects.
@@ -49,7 +49,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		public virtual event System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> MountPointRequested {
 			add {
 				EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> initialHandler;
-				EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> handler = this.DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPointRequestedEventHandler;
+				EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> handler = this._mountPointRequested;
 				// Lock-free subscribe: build the combined list from the snapshot and publish it
 				// only if the field still holds that snapshot. If another thread swapped it in
 				// between, CompareExchange returns the newer list and the loop retries, so no
@@ -57,18 +57,18 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 				do {
 					initialHandler = handler;
 					EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> handlerToAdd = ((EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs>)(global::System.Delegate.Combine(initialHandler, value)));
-					handler = System.Threading.Interlocked.CompareExchange(ref this.DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPointRequestedEventHandler, handlerToAdd, initialHandler);
+					handler = System.Threading.Interlocked.CompareExchange(ref this._mountPointRequested, handlerToAdd, initialHandler);
 				} while ((object)handler != (object)initialHandler);
 			}
 			remove {
 				EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> initialHandler;
-				EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> handler = this.DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPointRequestedEventHandler;
+				EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> handler = this._mountPointRequested;
 				// Same compare-and-swap retry as in add. Delegate.Remove returns null when the
 				// last handler goes, which leaves the field null again.
 				do {
 					initialHandler = handler;
 					EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> handlerToRemove = ((EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs>)(global::System.Delegate.Remove(initialHandler, value)));
-					handler = System.Threading.Interlocked.CompareExchange(ref this.DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPointRequestedEventHandler, handlerToRemove, initialHandler);
+					handler = System.Threading.Interlocked.CompareExchange(ref this._mountPointRequested, handlerToRemove, initialHandler);
 				} while ((object)handler != (object)initialHandler);
 			}
 		}
@@ -78,10 +78,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		public virtual System.String User {
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_User;
+				return _user;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_User = value;
+				_user = value;
 			}
 		}
 		
@@ -90,10 +90,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		public virtual System.String Password {
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_Password;
+				return _password;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_Password = value;
+				_password = value;
 			}
 		}
 		
@@ -104,10 +104,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 			// Not filled from RequestMountPoint automatically. A caller has to assign the returned
 			// value here.
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPoint;
+				return _mountPoint;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPoint = value;
+				_mountPoint = value;
 			}
 		}
 		
@@ -118,7 +118,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		{
 			// Copy the field to a local once, so a handler removed on another thread between the
 			// null check and the call cannot cause a null invocation.
-			System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> onMountPointRequested = this.DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPSettings_MountPointRequestedEventHandler;
+			System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> onMountPointRequested = this._mountPointRequested;
 			if ((onMountPointRequested != null)) {
 				Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs data = new Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs(loadSourceTableDelegate);
 				onMountPointRequested(this, data);

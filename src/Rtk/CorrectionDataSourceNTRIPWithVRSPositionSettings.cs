@@ -19,7 +19,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// Set by the constructor. This is the position sent for retrieving the correction data,
 		/// separate from any base station position.
 		/// </summary>
-		private Brimeto.Ssi.Interfaces.Gnss.Coordinates DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPWithVRSPositionSettings_Coordinates;
+		private Brimeto.Ssi.Interfaces.Gnss.Coordinates _coordinates;
 		
 		/// <summary>
 		/// Constructor for CorrectionDataSourceNTRIPWithVRSPositionSettings objects.
@@ -28,7 +28,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 				base(supportedCorrectionDataFormats)
 		{
 			// Stored as given, with no null check. The property setter can replace it later.
-			this.DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPWithVRSPositionSettings_Coordinates = coordinates;
+			this._coordinates = coordinates;
 		}
 		
 		/// <summary>
@@ -47,10 +47,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		public virtual Brimeto.Ssi.Interfaces.Gnss.Coordinates Coordinates {
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPWithVRSPositionSettings_Coordinates;
+				return _coordinates;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceNTRIPWithVRSPositionSettings_Coordinates = value;
+				_coordinates = value;
 			}
 		}
 	}

@@ -18,13 +18,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// Left null until assigned, since the constructor does not set it. Name and Code likewise
 		/// stay null until set.
 		/// </summary>
-		private Brimeto.Ssi.Interfaces.Gnss.Coordinates DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Coordinates;
-		private System.String DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Name;
-		private System.String DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Code;
+		private Brimeto.Ssi.Interfaces.Gnss.Coordinates _coordinates;
+		private System.String _name;
+		private System.String _code;
 		/// <summary>
 		/// A 16-bit signed value. It defaults to 0 until set, and no range is enforced here.
 		/// </summary>
-		private System.Int16 DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_StationIndex;
+		private System.Int16 _stationIndex;
 		
 		/// <summary>
 		/// Constructor for CorrectionDataSourceRadioBaseSettings objects.
@@ -39,10 +39,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		public virtual Brimeto.Ssi.Interfaces.Gnss.Coordinates Coordinates {
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Coordinates;
+				return _coordinates;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Coordinates = value;
+				_coordinates = value;
 			}
 		}
 		
@@ -51,10 +51,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		public virtual System.String Name {
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Name;
+				return _name;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Name = value;
+				_name = value;
 			}
 		}
 		
@@ -63,10 +63,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		public virtual System.String Code {
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Code;
+				return _code;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_Code = value;
+				_code = value;
 			}
 		}
 		
@@ -77,10 +77,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 			// Plain storage with no validation. A rover's BaseStationIndex is presumably matched
 			// against this value, so both use the same Int16 type.
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_StationIndex;
+				return _stationIndex;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioBaseSettings_StationIndex = value;
+				_stationIndex = value;
 			}
 		}
 		

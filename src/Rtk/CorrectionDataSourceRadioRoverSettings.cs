@@ -17,7 +17,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// <summary>
 		/// Defaults to 0 until set. Nothing here checks it against any base station's StationIndex.
 		/// </summary>
-		private System.Int16 DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioRoverSettings_BaseStationIndex;
+		private System.Int16 _baseStationIndex;
 		
 		/// <summary>
 		/// Constructor for CorrectionDataSourceRadioRoverSettings objects.
@@ -43,10 +43,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 		/// </summary>
 		public virtual System.Int16 BaseStationIndex {
 			get {
-				return DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioRoverSettings_BaseStationIndex;
+				return _baseStationIndex;
 			}
 			set {
-				DriverCommon_Interfaces_Gnss_Rtk_CorrectionDataSourceRadioRoverSettings_BaseStationIndex = value;
+				_baseStationIndex = value;
 			}
 		}
 	}

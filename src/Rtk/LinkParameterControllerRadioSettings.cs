@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using Brimeto.Ssi.Interfaces.Gnss.Rtk;
-using ConnectionCommunicatorInterface = Brimeto.Ssi.Connection.ICommunicator;
+using Brimeto.Ssi.Connection;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 {
@@ -16,7 +16,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
         /// Starts null and stays null until Communicator is set; the default constructor takes no
         /// channel, so callers must assign one before use.
         /// </summary>
-        private ConnectionCommunicatorInterface communicator;
+        private ICommunicator communicator;
 
         /// <summary>
         /// Default constructor
@@ -27,7 +27,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
         public LinkParameterType Type { get { return LinkParameterType.EmmLinkRuggedRadio; } }
 
         /// <include file='Brimeto.Ssi.DriverCommon.Interfaces.Gnss.xml' path='Brimeto.Ssi.DriverCommon.Interfaces.Gnss/Doc/LinkParameterControllerRadioSettings/Members[@name="EmmControllerLinkParameterRadioSettings"]/LinkParameterControllerRadioSettings/value/*'/>
-        public virtual ConnectionCommunicatorInterface Communicator
+        public virtual ICommunicator Communicator
         {
             // Returns whatever was last assigned, including null, with no check or copy.
             get { return communicator; }

@@ -25,12 +25,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
             radian *= RHO_DEG;
             // The cast truncates toward zero, so whole degrees keep the sign and are shifted two
             // decimal places left to make room for minutes.
-            double lonDegree = (int)(radian) * 100;
+            double degrees = (int)(radian) * 100;
             // Minutes keep the same sign as the degrees, so negative inputs stay consistent. For
             // example, 12.5 degrees gives 1200 + 30 = 1230, and -12.5 degrees gives -1230.
-            double lonMinute = ((radian - (int)(radian)) * 60);
+            double minutes = ((radian - (int)(radian)) * 60);
 
-            return lonDegree + lonMinute;
+            return degrees + minutes;
         }
 
         /// <summary>

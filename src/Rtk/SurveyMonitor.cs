@@ -148,8 +148,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
 
             // The nonce, header state and reply signal are reset before each check, so a late
             // reply to an earlier check releases no wait. Buffer contents are zeroed in place.
-            for (var v = 0; v < this.buffer.Length; v++) {
-                this.buffer[v] = 0;
+            for (var i = 0; i < this.buffer.Length; i++) {
+                this.buffer[i] = 0;
             }
         }
 
@@ -177,7 +177,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
             // This waits up to 5000 ms for the first complete header. Any header state releases
             // the wait, not only 401. If no 401 nonce was seen, the nonce here is still null from
             // ResetState.
-            if (!this.responseReceived.WaitOne(5000)) {
+            if (!this.responseReceived.WaitOne(ShortTimeout)) {
                 this.communicator.Disconnect();
                 return ConnectResult.Failed;
             }
@@ -211,7 +211,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
             this.sensorBase.DebugLog("SurveyMonitor.Connect", "Sending: {0}", request.Replace(authorization, "Authorization: Digest <hidden>"));
             this.communicator.PushMessage(Encoding.ASCII.GetBytes(request));
 
-            if (!this.responseReceived.WaitOne(10000)) {
+            if (!this.responseReceived.WaitOne(LongTimeout)) {
                 this.communicator.Disconnect();
                 return ConnectResult.Failed;
             }
@@ -257,17 +257,17 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
         }
 
         string BuildAuthorizationHeader(SurveyMonitorNtripHeader header) {
-            string s = "Authorization: Digest ";
-            s = s + "username=\"" + header.Username + "\", ";
-            s = s + "realm=\"" + header.Realm + "\", ";
-            s = s + "qop=\"" + header.Qop + "\", ";
-            s = s + "algorithm=\"" + header.Algorithm + "\", ";
-            s = s + "uri=\"" + header.Uri + "\", ";
-            s = s + "nonce=\"" + header.Nonce + "\", ";
-            s = s + "nc=" + header.NonceCount + ", ";
-            s = s + "cnonce=\"" + header.ClientNonce + "\", ";
-            s = s + "response=\"" + header.Response + "\"";
-            return s;
+            string authorization = "Authorization: Digest ";
+            authorization = authorization + "username=\"" + header.Username + "\", ";
+            authorization = authorization + "realm=\"" + header.Realm + "\", ";
+            authorization = authorization + "qop=\"" + header.Qop + "\", ";
+            authorization = authorization + "algorithm=\"" + header.Algorithm + "\", ";
+            authorization = authorization + "uri=\"" + header.Uri + "\", ";
+            authorization = authorization + "nonce=\"" + header.Nonce + "\", ";
+            authorization = authorization + "nc=" + header.NonceCount + ", ";
+            authorization = authorization + "cnonce=\"" + header.ClientNonce + "\", ";
+            authorization = authorization + "response=\"" + header.Response + "\"";
+            return authorization;
         }
 
         /// <summary>
@@ -276,12 +276,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
         /// BuildAuthorizationHeader, or the server's hash will differ.
         /// </summary>
         string CalculateDigestResponse(SurveyMonitorNtripHeader header, string password) {
-            string hka = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}:{2}", header.Username, header.Realm, password);
-            string hkb = string.Format(CultureInfo.InvariantCulture, "{0}:{1}", "GET", header.Uri);
-            string hkc = this.ComputeMd5Hash(hka);
-            string hkd = this.ComputeMd5Hash(hkb);
-            string hke = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}:{2}:{3}:{4}:{5}", hkc, header.Nonce, header.NonceCount, header.ClientNonce, header.Qop, hkd);
-            return this.ComputeMd5Hash(hke);
+            string ha1Input = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}:{2}", header.Username, header.Realm, password);
+            string ha2Input = string.Format(CultureInfo.InvariantCulture, "{0}:{1}", "GET", header.Uri);
+            string ha1 = this.ComputeMd5Hash(ha1Input);
+            string ha2 = this.ComputeMd5Hash(ha2Input);
+            string responseInput = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}:{1}:{2}:{3}:{4}:{5}", ha1, header.Nonce, header.NonceCount, header.ClientNonce, header.Qop, ha2);
+            return this.ComputeMd5Hash(responseInput);
         }
 
         string ComputeMd5Hash(string input) {
@@ -317,9 +317,9 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
             // Only the consumed header and body are removed. Bytes after them stay buffered for
             // the next parse.
             if (hdrLength > 0) {
-                var current = new byte[this.buffer.Length - hdrLength];
-                System.Array.Copy(this.buffer, hdrLength, current, 0, current.Length);
-                this.buffer = current;
+                var remaining = new byte[this.buffer.Length - hdrLength];
+                System.Array.Copy(this.buffer, hdrLength, remaining, 0, remaining.Length);
+                this.buffer = remaining;
             }
 
             // The waiter in Connect wakes only once a whole header (and body) has been parsed.
@@ -338,19 +338,19 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
                 return HttpHeaderState.Incomplete;
             }
 
-            var s = Encoding.ASCII.GetString(data, 0, idx);
-            this.sensorBase.DebugLog("SurveyMonitor.ParseHttpHeader", "Got Header: {0}", s);
-            int idxNextLine = idx + pattern.Length;
+            var headerText = Encoding.ASCII.GetString(data, 0, idx);
+            this.sensorBase.DebugLog("SurveyMonitor.ParseHttpHeader", "Got Header: {0}", headerText);
+            int bodyStart = idx + pattern.Length;
 
             headerLength = idx + pattern.Length;
             // Status codes other than 200, 401, 404 and 503, or a status line that does not match,
             // leave the state Invalid.
             var state = HttpHeaderState.Invalid;
-            if (!s.Contains("HTTP/1.")) {
+            if (!headerText.Contains("HTTP/1.")) {
                 return HttpHeaderState.Invalid;
             }
 
-            var statusMatch = System.Text.RegularExpressions.Regex.Match(s, "HTTP/1\\.[12]\\s(?<errorCode>[0-9]+)");
+            var statusMatch = System.Text.RegularExpressions.Regex.Match(headerText, "HTTP/1\\.[12]\\s(?<errorCode>[0-9]+)");
             if (statusMatch.Success) {
                 var code = int.Parse(statusMatch.Groups["errorCode"].Value);
                 if (code == 200) {
@@ -359,7 +359,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
                 else if (code == 401) {
                     state = HttpHeaderState.Unauthorized;
                     // The nonce runs up to its own closing quote and is kept whole.
-                    var nonceMatch = Regex.Match(s, "nonce=\"(?<nonce>[^\"]*)\"");
+                    var nonceMatch = Regex.Match(headerText, "nonce=\"(?<nonce>[^\"]*)\"");
                     if (nonceMatch.Success) {
                         this.nonce = nonceMatch.Groups["nonce"].Value;
                     }
@@ -372,18 +372,18 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk {
                 }
             }
 
-            var lengthMatch = System.Text.RegularExpressions.Regex.Match(s, "Content-Length:\\s(?<number>[0-9]+)");
+            var lengthMatch = System.Text.RegularExpressions.Regex.Match(headerText, "Content-Length:\\s(?<number>[0-9]+)");
             if (lengthMatch.Success) {
                 var contentLength = int.Parse(lengthMatch.Groups["number"].Value);
                 // The header is reported as incomplete until all Content-Length body bytes have
                 // arrived. headerLength goes back to 0, so the buffer is kept and the whole header
                 // is parsed again on the next chunk. Once the body is whole it counts in
                 // headerLength, so it is removed with the header.
-                if (idxNextLine + contentLength > data.Length) {
+                if (bodyStart + contentLength > data.Length) {
                     headerLength = 0;
                     return HttpHeaderState.Incomplete;
                 }
-                headerLength = idxNextLine + contentLength;
+                headerLength = bodyStart + contentLength;
             }
             return state;
         }
