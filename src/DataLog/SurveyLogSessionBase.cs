@@ -33,31 +33,31 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.DataLog
         // Compare-and-swap loop: build the combined delegate from a snapshot and store it only if
         // no other thread changed the field in between, otherwise try again with the newer value.
         // This way concurrent subscriptions are not lost.
-        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler1 = this.logInfoUpdateHandler;
-        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler2;
+        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> current = this.logInfoUpdateHandler;
+        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> original;
         do
         {
-          eventHandler2 = eventHandler1;
+          original = current;
           // Delegate.Combine returns a new delegate and leaves the snapshot unchanged, so a retry
           // starts from the current value without side effects.
-          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Combine(eventHandler2,value);
-          eventHandler1 = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.logInfoUpdateHandler,logInfoUpdate,eventHandler2);
+          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> combined = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Combine(original,value);
+          current = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.logInfoUpdateHandler,combined,original);
         }
-        while ((object) eventHandler1 != (object) eventHandler2);
+        while ((object) current != (object) original);
       }
       remove
       {
         // The same retry loop for removal; removing a handler that is not subscribed leaves the
         // list unchanged.
-        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler1 = this.logInfoUpdateHandler;
-        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> eventHandler2;
+        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> current = this.logInfoUpdateHandler;
+        System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> original;
         do
         {
-          eventHandler2 = eventHandler1;
-          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> logInfoUpdate = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Remove(eventHandler2,value);
-          eventHandler1 = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.logInfoUpdateHandler,logInfoUpdate,eventHandler2);
+          original = current;
+          System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs> reduced = (System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>) System.Delegate.Remove(original,value);
+          current = System.Threading.Interlocked.CompareExchange<System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.DataLog.LogInfoUpdateEventArgs>>(ref this.logInfoUpdateHandler,reduced,original);
         }
-        while ((object) eventHandler1 != (object) eventHandler2);
+        while ((object) current != (object) original);
       }
     }
     /// <summary>

@@ -46,30 +46,30 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
         {
             add
             {
-                EventHandler<StreamingStateChangedEventArgs> ssc;
-                EventHandler<StreamingStateChangedEventArgs> local = m_streamingStateChanged;
+                EventHandler<StreamingStateChangedEventArgs> original;
+                EventHandler<StreamingStateChangedEventArgs> current = m_streamingStateChanged;
                 // Lock-free subscribe: build a new combined delegate and publish it only if no
                 // other thread replaced the field meanwhile; otherwise retry with the value that
                 // thread wrote.
                 do
                 {
-                    ssc = local;
-                    EventHandler<StreamingStateChangedEventArgs> ssc2 = (EventHandler<StreamingStateChangedEventArgs>)Delegate.Combine(ssc, value);
-                    local = System.Threading.Interlocked.CompareExchange(ref m_streamingStateChanged, ssc2, ssc);
-                } while ((object)local != (object)ssc);
+                    original = current;
+                    EventHandler<StreamingStateChangedEventArgs> combined = (EventHandler<StreamingStateChangedEventArgs>)Delegate.Combine(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_streamingStateChanged, combined, original);
+                } while ((object)current != (object)original);
             }
             remove
             {
-                EventHandler<StreamingStateChangedEventArgs> ssc;
-                EventHandler<StreamingStateChangedEventArgs> local = m_streamingStateChanged;
+                EventHandler<StreamingStateChangedEventArgs> original;
+                EventHandler<StreamingStateChangedEventArgs> current = m_streamingStateChanged;
                 // Same compare-and-swap loop as add; removing a handler that was never added
                 // leaves the list unchanged.
                 do
                 {
-                    ssc = local;
-                    EventHandler<StreamingStateChangedEventArgs> ssc2 = (EventHandler<StreamingStateChangedEventArgs>)Delegate.Remove(ssc, value);
-                    local = System.Threading.Interlocked.CompareExchange(ref m_streamingStateChanged, ssc2, ssc);
-                } while ((object)local != (object)ssc);
+                    original = current;
+                    EventHandler<StreamingStateChangedEventArgs> reduced = (EventHandler<StreamingStateChangedEventArgs>)Delegate.Remove(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_streamingStateChanged, reduced, original);
+                } while ((object)current != (object)original);
             }
         }
 
@@ -117,26 +117,26 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Positioning
         {
             add
             {
-                EventHandler<PositioningObservationEventArgs> norl;
-                EventHandler<PositioningObservationEventArgs> local = m_newPositioningObservations;
+                EventHandler<PositioningObservationEventArgs> original;
+                EventHandler<PositioningObservationEventArgs> current = m_newPositioningObservations;
                 do
                 {
-                    norl = local;
-                    EventHandler<PositioningObservationEventArgs> norl2 = (EventHandler<PositioningObservationEventArgs>)Delegate.Combine(norl, value);
-                    local = System.Threading.Interlocked.CompareExchange(ref m_newPositioningObservations, norl2, norl);
-                } while ((object)local != (object)norl);
+                    original = current;
+                    EventHandler<PositioningObservationEventArgs> combined = (EventHandler<PositioningObservationEventArgs>)Delegate.Combine(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_newPositioningObservations, combined, original);
+                } while ((object)current != (object)original);
 
             }
             remove
             {
-                EventHandler<PositioningObservationEventArgs> norl;
-                EventHandler<PositioningObservationEventArgs> local = m_newPositioningObservations;
+                EventHandler<PositioningObservationEventArgs> original;
+                EventHandler<PositioningObservationEventArgs> current = m_newPositioningObservations;
                 do
                 {
-                    norl = local;
-                    EventHandler<PositioningObservationEventArgs> norl2 = (EventHandler<PositioningObservationEventArgs>)Delegate.Remove(norl, value);
-                    local = System.Threading.Interlocked.CompareExchange(ref m_newPositioningObservations, norl2, norl);
-                } while ((object)local != (object)norl);
+                    original = current;
+                    EventHandler<PositioningObservationEventArgs> reduced = (EventHandler<PositioningObservationEventArgs>)Delegate.Remove(original, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref m_newPositioningObservations, reduced, original);
+                } while ((object)current != (object)original);
             }
         }
 
