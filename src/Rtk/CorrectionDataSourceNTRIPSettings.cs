@@ -119,13 +119,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Gnss.Rtk
 			// Copy the field to a local once, so a handler removed on another thread between the
 			// null check and the call cannot cause a null invocation.
 			System.EventHandler<Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs> onMountPointRequested = this._mountPointRequested;
-			if ((onMountPointRequested != null)) {
+			if (onMountPointRequested != null) {
 				Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs data = new Brimeto.Ssi.Interfaces.Gnss.Rtk.MountPointRequestedEventArgs(loadSourceTableDelegate);
 				onMountPointRequested(this, data);
 				// A cancelled request and an empty or null answer are treated alike: both fall
 				// through to the empty-string result.
-				if (((data.Cancel != true) 
-							&& (System.String.IsNullOrEmpty(data.MountPoint) != true))) {
+				if (!data.Cancel && !System.String.IsNullOrEmpty(data.MountPoint)) {
 					return data.MountPoint;
 				}
 			}
